@@ -1,0 +1,1 @@
+/* Stands in for the GeneXus runtime: placeholder for its Spanish client messages. */
