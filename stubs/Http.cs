@@ -75,6 +75,9 @@ namespace GeneXus.Application
 	public class GxContext
 	{
 		static Dictionary<string, string> Messages = new Dictionary<string, string> { { "GXM_badnum", "Número inválido" } };
+		static string ConnectionString;
+		// The settings are read once, before the first request.
+		static GxContext() { ConnectionString = ConfigurationManager.ConnectionStrings["Default"].ConnectionString; }
 		public HttpContext HttpContext;
 		public string wjLoc = "";
 		public int wjLocDisableFrm, nUserReturn, wbGlbDoneStart, Gx_err;
@@ -117,7 +120,7 @@ namespace GeneXus.Application
 		{
 			if (conn == null)
 			{
-				conn = new SqliteConnection(ConfigurationManager.ConnectionStrings["Default"].ConnectionString);
+				conn = new SqliteConnection(ConnectionString);
 				conn.Open();
 			}
 			return conn;
