@@ -257,8 +257,8 @@ namespace GeneXus.Programs {
 				context.WriteHtmlText( "<th>Disponible</th><th>Último Asignado</th><th"+GxWebStd.Hidden( edtavSucnom_Visible)+">Sucursal</th><th>Estado</th><th>Aviso Vencido</th><th>Aviso</th></tr>") ;
 				GridContainer.Render( context) ;
 				context.WriteHtmlText( "</table>") ;
-				context.WriteHtmlText( "<a href=\"#\" onclick=\"gx.evt('GRIDPAGING','','','FIRST')\">|&lt;</a> <a href=\"#\" onclick=\"gx.evt('GRIDPAGING','','','PREV')\">&lt;</a> ") ;
-				context.WriteHtmlText( "<a href=\"#\" onclick=\"gx.evt('GRIDPAGING','','','NEXT')\">&gt;</a> <a href=\"#\" onclick=\"gx.evt('GRIDPAGING','','','LAST')\">&gt;|</a>") ;
+				context.WriteHtmlText( "<button type=\"button\" onclick=\"gx.evt('GRIDPAGING','','','FIRST')\">|&lt;</button> <button type=\"button\" onclick=\"gx.evt('GRIDPAGING','','','PREV')\">&lt;</button> ") ;
+				context.WriteHtmlText( "<button type=\"button\" onclick=\"gx.evt('GRIDPAGING','','','NEXT')\">&gt;</button> <button type=\"button\" onclick=\"gx.evt('GRIDPAGING','','','LAST')\">&gt;|</button>") ;
 				context.WriteHtmlText( "</td></tr></tbody></table>") ;
 			}
 			wb_table3_48_182e( wbgen) ;

@@ -122,7 +122,8 @@ namespace GeneXus.WebControls
 		}
 		public static void gx_bitmap(GxContext context, string sCtrlName, string sSrc, string sLink, string sTooltiptext, string sEventJsClick, int nVisible)
 		{
-			context.WriteHtmlText("<a href=\"" + (sLink.Length > 0 ? Enc(sLink) : "#") + "\"" + OnClick(sEventJsClick) + Hidden(nVisible) + "><img id=\"" + sCtrlName + "\" src=\"" + Enc(sSrc) + "\" title=\"" + Enc(sTooltiptext) + "\" alt=\"" + Enc(sTooltiptext) + "\"/></a>");
+			string sImg = "<img id=\"" + sCtrlName + "\" src=\"" + Enc(sSrc) + "\" title=\"" + Enc(sTooltiptext) + "\" alt=\"" + Enc(sTooltiptext) + "\"" + OnClick(sEventJsClick) + Hidden(nVisible) + "/>";
+			context.WriteHtmlText(sLink.Length > 0 ? "<a href=\"" + Enc(sLink) + "\">" + sImg + "</a>" : sImg);
 		}
 		public static void gx_hidden_field(GxContext context, string sCtrlName, string sValue)
 		{

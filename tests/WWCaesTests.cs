@@ -211,8 +211,8 @@ INSERT INTO FECab VALUES (1,'2026-05-01',1,111,'A',130,2,0),(1,'2026-05-02',2,11
 		Assert.Equal("/cae_alta.aspx?DLT,2100,111,A,1", location);
 		session.Clear();
 		page = Open("beto");
-		Assert.Contains("style=\"display:none\"><img id=\"BTNINSERT\"", page);
-		Assert.Contains("<td style=\"display:none\"><a href=\"#\" onclick=\"gx.evt('VDELETE.CLICK','55','0001')\">", page);
+		Assert.Contains("onclick=\"gx.evt('\\'DOINSERT\\'')\" style=\"display:none\"/>", page);
+		Assert.Contains("<td style=\"display:none\"><img id=\"vDELETE_0001\"", page);
 		foreach (string evt in new string[] { "'DOINSERT'", "VDELETE.CLICK" })
 		{
 			Assert.Contains("No tiene permisos para ejecutar esta acci&#243;n", Post(page, "_EventName", evt, "_EventGridId", "55", "_EventRowId", "0001"));
