@@ -136,25 +136,23 @@ namespace GeneXus.Programs {
 		protected void init_web_controls( )
 		{
 			cmbavCaetcfe.Name = "vCAETCFE";
-			cmbavCaetcfe.addItem("0", "(Ninguno)", 0);
-			cmbavCaetcfe.addItem("101", "e-Ticket", 0);
-			cmbavCaetcfe.addItem("102", "NC e-Ticket", 0);
-			cmbavCaetcfe.addItem("103", "ND e-Ticket", 0);
-			cmbavCaetcfe.addItem("111", "e-Factura", 0);
-			cmbavCaetcfe.addItem("112", "NC e-Factura", 0);
-			cmbavCaetcfe.addItem("113", "ND e-Factura", 0);
-			cmbavCaetcfe.addItem("181", "e-Remito", 0);
-			cmbavCaetcfe.addItem("182", "e-Resguardo", 0);
+			init_cfetypes( cmbavCaetcfe) ;
 			cmbCAETCFE.Name = "CAETCFE";
-			cmbCAETCFE.addItem("0", "(Ninguno)", 0);
-			cmbCAETCFE.addItem("101", "e-Ticket", 0);
-			cmbCAETCFE.addItem("102", "NC e-Ticket", 0);
-			cmbCAETCFE.addItem("103", "ND e-Ticket", 0);
-			cmbCAETCFE.addItem("111", "e-Factura", 0);
-			cmbCAETCFE.addItem("112", "NC e-Factura", 0);
-			cmbCAETCFE.addItem("113", "ND e-Factura", 0);
-			cmbCAETCFE.addItem("181", "e-Remito", 0);
-			cmbCAETCFE.addItem("182", "e-Resguardo", 0);
+			init_cfetypes( cmbCAETCFE) ;
+		}
+
+		/* DGI's CFE types, for the filter and the grid. */
+		protected void init_cfetypes( GXCombobox cmbCFE )
+		{
+			cmbCFE.addItem("0", "(Ninguno)", 0);
+			cmbCFE.addItem("101", "e-Ticket", 0);
+			cmbCFE.addItem("102", "NC e-Ticket", 0);
+			cmbCFE.addItem("103", "ND e-Ticket", 0);
+			cmbCFE.addItem("111", "e-Factura", 0);
+			cmbCFE.addItem("112", "NC e-Factura", 0);
+			cmbCFE.addItem("113", "ND e-Factura", 0);
+			cmbCFE.addItem("181", "e-Remito", 0);
+			cmbCFE.addItem("182", "e-Resguardo", 0);
 		}
 
 		protected void SubsflControlProps_552( )
