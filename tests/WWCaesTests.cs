@@ -28,13 +28,16 @@ public class WWCaesTests
 	SessionStateItemCollection session = new SessionStateItemCollection();
 	string location;
 
+	// UsuarioClave of password "s": base64 salt ':' base64 PBKDF2-SHA256 hash
+	const string Clave = "MDEyMzQ1Njc4OWFiY2RlZg==:sh0r8+Y1gC3CRpnZOFz0ALKIMaj8SFIu8G9VTbNtMtQ=";
+
 	public WWCaesTests()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 		Directory.CreateDirectory(dir);
 		AppDomain.CurrentDomain.SetData("DataDirectory", dir + "/");
 		Sql(File.ReadAllText("schema.sql") + @"
-INSERT INTO Usuario VALUES ('ana','s',1,1),('beto','s',1,3),('caro','s',2,2);
+INSERT INTO Usuario VALUES ('ana','" + Clave + "',1,1),('beto','" + Clave + "',1,3),('caro','" + Clave + @"',2,2);
 INSERT INTO Sucursal VALUES (1,1,1,'Casa Central');
 INSERT INTO CAES VALUES (1,2100,101,'A',1,1000,7,'2026-01-01','2099-12-31',0,'',0,1),(1,2100,111,'A',1,500,8,'2026-01-01','2099-12-31',120,'',1,2),
  (1,2100,111,'B',1,500,9,'2000-01-01','2000-12-31',0,'Vencido',0,NULL),(2,2200,101,'A',1,100,10,'2026-01-01','2099-12-31',0,'',0,NULL);
@@ -111,6 +114,8 @@ INSERT INTO FECab VALUES (1,'2026-05-01',1,111,'A',130,2,0),(1,'2026-05-02',2,11
 		Run(new aprclogin(), "aprclogin.aspx", "ana,mal", null);
 		Assert.Equal("", Rows(Page()));
 		Assert.Equal("/notauthorized.aspx?WWCAES", location);
+		Run(new aprclogin(), "aprclogin.aspx", "ana," + HttpUtility.UrlEncode(Clave), null);
+		Assert.Equal("", Rows(Page()));
 	}
 
 	[Fact]
